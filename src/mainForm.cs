@@ -158,15 +158,6 @@ namespace WelvoLin {
             } else {
                 ADCard.ADBuf = new ushort[ADCard.NumSamp * ADCard.NumChn + 1];
 
-                //对记录数组进行初始化
-                for (int i = 0; i < ADCard.NumChn; i++) {
-                    for (int j = 0; j < RecordMax; j++) {
-                        // The ring is filled with the zero-volt code, so an unwritten part of the
-                        // window draws and averages as 0 V instead of as raw zero.
-                        Record_Chn[i, j] = (ushort)AD_Min;
-                    }
-                }
-
                 retVal = ADCard.DllStartIntr(ADCard.NumBuf, ADCard.NumSamp, ADCard.begchn,
                          ADCard.NumChn, ADCard.FrqSamp, ADCard.FrqFilter, ADCard.AmpGain);
 
@@ -175,6 +166,15 @@ namespace WelvoLin {
                     retVal = ADCard.DllGetLastADError();
                     lblBlock.Text = "启动采集错误,Error = " + Convert.ToString(retVal);
                 } else {
+                    //对记录数组进行初始化
+                    for (int i = 0; i < ADCard.NumChn; i++) {
+                        for (int j = 0; j < RecordMax; j++) {
+                            // The ring is filled with the zero-volt code, so an unwritten part of the
+                            // window draws and averages as 0 V instead of as raw zero.
+                            Record_Chn[i, j] = (ushort)AD_Min;
+                        }
+                    }
+
                     timerAD.Enabled = true;
                     btnStart.Enabled = false;
                     btnStop.Enabled = true;

@@ -215,13 +215,19 @@ public class MainFormJobsTests {
 
     [Fact]
     public void RefusedStartShowsCardErrorAndDoesNotStart() {
+        InTempDirectory();
         Run(form => {
+            Click(form, "btnStart");
+            Pump(200);
+            Click(form, "btnStop");
             Find<TextBox>(form, "txtSampFreq").Text = "200000";
             Click(form, "btnStart");
             Assert.Equal("启动采集错误,Error = " + ADCard.DllGetLastADError(), Find<Label>(form, "lblBlock").Text);
             Assert.NotEqual(0, ADCard.DllGetLastADError());
             Assert.True(Find<Button>(form, "btnStart").Enabled);
             Assert.False(Find<Button>(form, "btnStop").Enabled);
+            // The earlier samples are still there to save.
+            Assert.NotEqual(new[] { "32768", "32768", "32768", "32768" }, SaveRows(form, "1")[0]);
         });
     }
 
