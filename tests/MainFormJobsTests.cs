@@ -10,6 +10,9 @@ using Xunit;
 
 // One class: its tests run one at a time, as there is one card.
 public class MainFormJobsTests {
+    // A saved row of the ring's fill: the zero-volt code in all four channels.
+    private static readonly string[] ZeroVoltRow = { "32768", "32768", "32768", "32768" };
+
     // Each test gets its own UI thread and a shown mainForm (its Load handler runs).
     private static void Run(Action<mainForm> job) {
         Exception error = null;
@@ -110,7 +113,7 @@ public class MainFormJobsTests {
             int blocks = Blocks(form);
 
             // The card runs at 10000 in blocks of 100; 1 in 4 is kept, so 25 rows a block.
-            int filled = SaveRows(form, "32000").Count(r => r.Any(v => v != "32768"));
+            int filled = SaveRows(form, "32000").Count(r => !r.SequenceEqual(ZeroVoltRow));
             Assert.Equal(blocks * 25, filled);
         });
     }
@@ -208,8 +211,8 @@ public class MainFormJobsTests {
             rows = SaveRows(form, "40000");
             Assert.Equal("32000", Find<TextBox>(form, "txtSaveNum").Text);
             Assert.Equal(32000, rows.Length);
-            Assert.Equal(new[] { "32768", "32768", "32768", "32768" }, rows[0]);
-            Assert.NotEqual(new[] { "32768", "32768", "32768", "32768" }, rows[31999]);
+            Assert.Equal(ZeroVoltRow, rows[0]);
+            Assert.NotEqual(ZeroVoltRow, rows[31999]);
         });
     }
 
@@ -227,7 +230,7 @@ public class MainFormJobsTests {
             Assert.True(Find<Button>(form, "btnStart").Enabled);
             Assert.False(Find<Button>(form, "btnStop").Enabled);
             // The earlier samples are still there to save.
-            Assert.NotEqual(new[] { "32768", "32768", "32768", "32768" }, SaveRows(form, "1")[0]);
+            Assert.NotEqual(ZeroVoltRow, SaveRows(form, "1")[0]);
         });
     }
 
