@@ -269,7 +269,8 @@ namespace WelvoLin {
             
             Point[] pts;    //用于绘制波形的数组
 
-            if (chn > ADCard.NumChn) return;
+            // Only channels 0 to NumChn - 1 are acquired; a channel beyond them keeps the last plot.
+            if (chn >= ADCard.NumChn) return;
             // The window ends just before Record_Ptr and wraps backwards. With Record_Ptr 50 and
             // PicWidth 200, start is 31850, and drawing runs through 31999 and then 0 to 49.
             start = (Record_Ptr - PicWidth);
@@ -319,7 +320,7 @@ namespace WelvoLin {
             }
 
             txtADResult.Text = txt;
-            lblCurChnADVal.Text = "Chn" + CurChn.ToString() +
+            if (CurChn < ADCard.NumChn) lblCurChnADVal.Text = "Chn" + CurChn.ToString() +
                 "最新瞬时值 = " + vol[CurChn].ToString("0.000") + "V";
         }
 
@@ -356,7 +357,7 @@ namespace WelvoLin {
             }
 
             txtADResult.Text = txt;
-            lblCurChnADVal.Text = "Chn" + CurChn.ToString() +
+            if (CurChn < ADCard.NumChn) lblCurChnADVal.Text = "Chn" + CurChn.ToString() +
                 "最新平均值 = " + ((float)(ad[CurChn] - AD_Min) / AD_Max * (float)10.0).ToString("0.000") + "V";
         }
 

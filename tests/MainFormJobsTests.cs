@@ -1,7 +1,10 @@
 using System;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -72,6 +75,15 @@ public class MainFormJobsTests {
         Assert.StartsWith("Time Saved : ", lines[0]);
         Assert.Equal("CH1    CH2    CH3    CH4", lines[1].TrimEnd());
         return lines.Skip(2).Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToArray();
+    }
+
+    // The plot's bitmap, as PNG bytes.
+    private static byte[] Plot(Form form) {
+        var image = (Bitmap)typeof(mainForm).GetField("paintImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        using (var stream = new MemoryStream()) {
+            image.Save(stream, ImageFormat.Png);
+            return stream.ToArray();
+        }
     }
 
     private static void InTempDirectory() {
@@ -152,11 +164,25 @@ public class MainFormJobsTests {
     [Fact]
     public void DisplayedChannelFollowsChnNum() {
         Run(form => {
-            Click(form, "btnStart");
+            Label current = Find<Label>(form, "lblCurChnADVal");
             Find<NumericUpDown>(form, "chnNum").Value = 5;
+
+            // With 5 channels acquired (Ch 0 to 4), Ch 5 is not: the plot and the label keep
+            // what they showed.
+            string label = current.Text;
+            byte[] plot = Plot(form);
+            Find<NumericUpDown>(form, "acqChnNum").Value = 5;
+            Click(form, "btnStart");
             Pump(400);
-            Assert.Equal("Chn5最新平均值 = " + ChannelLine(form, 5).Item2.ToString("0.000") + "V",
-                Find<Label>(form, "lblCurChnADVal").Text);
+            Assert.Equal(label, current.Text);
+            Assert.Equal(plot, Plot(form));
+
+            Click(form, "btnStop");
+            Find<NumericUpDown>(form, "acqChnNum").Value = 17;
+            Click(form, "btnStart");
+            Pump(400);
+            Assert.Equal("Chn5最新平均值 = " + ChannelLine(form, 5).Item2.ToString("0.000") + "V", current.Text);
+            Assert.NotEqual(plot, Plot(form));
         });
     }
 
