@@ -295,6 +295,7 @@ namespace WelvoLin {
             // through the form's own paint surface.
             Graphics g = System.Drawing.Graphics.FromHwnd(PicDraw.Handle);
             if (paintImage != null) g.DrawImage(paintImage, new Point(0, 0));
+            g.Dispose();
         }
 
         private void drawTxt_New() {
