@@ -125,6 +125,8 @@ namespace WelvoLin {
             int retVal;
             
             temp = Convert.ToInt32(txtSampFreq.Text);
+            // A rate of 0 or below gives no step for ReSampNum (10000 / rate), so nothing starts.
+            if (temp < 1) return;
             if (temp < 10000) {
                 ADCard.NumSamp = 100;
                 ADCard.FrqSamp = 10000;
