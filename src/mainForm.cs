@@ -372,8 +372,8 @@ namespace WelvoLin {
             int pStart;
             int i, j;
             int SaveNum;
-            FileStream outFStream;
-            StreamWriter outFile;
+            FileStream outFStream = null;
+            StreamWriter outFile = null;
             string txt;
 
             SaveNum = Convert.ToInt32(txtSaveNum.Text);
@@ -392,28 +392,32 @@ namespace WelvoLin {
             btnSave.Enabled = false;
 
             // The file is created in the working directory and replaces any earlier Data.csv.
-            outFStream = new FileStream("Data.csv", FileMode.Create);
-            outFile = new StreamWriter(outFStream);
+            try {
+                outFStream = new FileStream("Data.csv", FileMode.Create);
+                outFile = new StreamWriter(outFStream);
 
-            txt = "Time Saved : " + DateTime.Now.ToString() + Environment.NewLine +
-                "CH1".PadRight(7) + "CH2".PadRight(7) + "CH3".PadRight(7) + "CH4".PadRight(7);
-            outFile.WriteLine(txt);
+                txt = "Time Saved : " + DateTime.Now.ToString() + Environment.NewLine +
+                    "CH1".PadRight(7) + "CH2".PadRight(7) + "CH3".PadRight(7) + "CH4".PadRight(7);
+                outFile.WriteLine(txt);
 
-            for (i = 0; i < SaveNum; i++) {
-                // Only the first four channels are written, matching the CH1 to CH4 header.
-                for (j = 0; j < 4; j++) {
-                    outFile.Write((Record_Chn[j, pStart]).ToString().PadRight(7));
+                for (i = 0; i < SaveNum; i++) {
+                    // Only the first four channels are written, matching the CH1 to CH4 header.
+                    for (j = 0; j < 4; j++) {
+                        outFile.Write((Record_Chn[j, pStart]).ToString().PadRight(7));
+                    }
+                    outFile.Write(Environment.NewLine);
+
+                    pStart++;
+                    if (pStart == RecordMax) pStart = 0;
                 }
-                outFile.Write(Environment.NewLine);
-
-                pStart++;
-                if (pStart == RecordMax) pStart = 0;
+            } finally {
+                // Save is enabled again and the file closed even when a write fails.
+                btnSave.Enabled = true;
+                if (outFile != null) outFile.Close();
+                if (outFStream != null) outFStream.Close();
             }
-            outFile.Close();
-            outFStream.Close();
 
             lblBlock.Text = "保存完毕！文件名Data.csv";
-            btnSave.Enabled = true;
         }
     }
 }
