@@ -369,7 +369,7 @@ namespace WelvoLin {
             this.label7.AutoSize = true;
             this.label7.Location = new System.Drawing.Point(10, 276);
             this.label7.Name = "label7";
-            this.label7.Size = new System.Drawing.Size(ChnMax, 12);
+            this.label7.Size = new System.Drawing.Size(17, 12);
             this.label7.TabIndex = 3;
             this.label7.Text = "-5";
             // 
@@ -378,7 +378,7 @@ namespace WelvoLin {
             this.label6.AutoSize = true;
             this.label6.Location = new System.Drawing.Point(10, 24);
             this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(ChnMax, 12);
+            this.label6.Size = new System.Drawing.Size(17, 12);
             this.label6.TabIndex = 2;
             this.label6.Text = "+5";
             // 
