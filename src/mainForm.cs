@@ -93,9 +93,6 @@ namespace WelvoLin {
 
             ADCard.DllConfigInfo(DeviceName, out MaxChn, out LowFreq, out HighFreq,
             out MinSampNum, out VZero, out VMax, out MaxBinChn);
-            string s = DeviceName.ToString() + " MaxChn:" + Convert.ToString(MaxChn) + " LowFreq:" + Convert.ToString(LowFreq) +
-                " HighFreq:" + Convert.ToString(HighFreq) + " MinSampNum:" + Convert.ToString(MinSampNum) + " VZero:" +
-                Convert.ToString(VZero) + " VMax:" + Convert.ToString(VMax) + " MaxBinChn:" + Convert.ToString(MaxBinChn);
 
             lblHardInfo.Text = "硬件名称:" + DeviceName.ToString();
 
@@ -106,7 +103,7 @@ namespace WelvoLin {
         }
 
         private void btnStop_Click(object sender, EventArgs e) {
-            int retVal = ADCard.DllStopIntr();
+            ADCard.DllStopIntr();
 
             btnStart.Enabled = true;
             btnStop.Enabled = false;
@@ -115,7 +112,7 @@ namespace WelvoLin {
         }
 
         private void btnExit_Click(object sender, EventArgs e) {
-            int retVal = ADCard.DllStopIntr();
+            ADCard.DllStopIntr();
             paintDevice.Dispose();
             Application.Exit();
         }
@@ -151,7 +148,7 @@ namespace WelvoLin {
 
             // Any acquisition still running is stopped before the card is reinitialized with the
             // new settings.
-            retVal = ADCard.DllStopIntr();
+            ADCard.DllStopIntr();
             retVal = ADCard.DllInitial(0, 0, 0, 0);
 
             if (retVal == ADCard.ADCard_Error) {
@@ -194,9 +191,6 @@ namespace WelvoLin {
         private void timerAD_Tick(object sender, EventArgs e) {
             int j, k, m;
             int BlockRead;
-            int i = CurChn;
-
-            ushort data;
 
             //数据采集
 
@@ -222,8 +216,7 @@ namespace WelvoLin {
                                 // With NumChn 17 and NumSamp 500 the last index read is 1 + 499 *
                                 // 17 + 16 = 8500, which is why ADBuf has NumSamp * NumChn + 1
                                 // elements.
-                                data = ADCard.ADBuf[1 + k * ADCard.NumChn + m];
-                                Record_Chn[m, Record_Ptr] = data;
+                                Record_Chn[m, Record_Ptr] = ADCard.ADBuf[1 + k * ADCard.NumChn + m];
                             }
 
                             // Record_Chn is a ring of RecordMax samples per channel. Record_Ptr
@@ -239,7 +232,7 @@ namespace WelvoLin {
                 }
             }
 
-            drawPic(i);
+            drawPic(CurChn);
 
             if (OptADValue.Checked == true)
                 drawTxt_New();
