@@ -249,8 +249,8 @@ namespace WelvoLin {
             // Y is flipped and scaled so that AD_Max maps to the top of the bitmap and 0 to the
             // bottom. X is scaled so PicWidth points fill the width. It must be rerun whenever
             // PicWidth changes, and it needs paintImage and AD_Max to be set first.
-            translateMatrix.Scale(((float)paintImage.Width / (float)PicWidth),
-                -((float)paintImage.Height / (float)AD_Max));
+            translateMatrix.Scale(((float)paintImage.Width / PicWidth),
+                -((float)paintImage.Height / AD_Max));
 
             paintDevice.Transform = translateMatrix;
             // This translation is applied after the flipping scale, so raw AD values land inside
@@ -303,10 +303,10 @@ namespace WelvoLin {
             if (LastPtr < 0) LastPtr += RecordMax;
 
             for (i = 0; i < ADCard.NumChn; i++) {
-                ad[i] = (ushort)Record_Chn[i,LastPtr];
+                ad[i] = Record_Chn[i,LastPtr];
                 // The code is converted to volts as (ad - AD_Min) / AD_Max * 10. For example, with
                 // AD_Min 32768 and AD_Max 65535, a code of 49152 gives about 2.500.
-                vol[i] = (ad[i] - (float)AD_Min) / AD_Max * (float)10.0;
+                vol[i] = (ad[i] - (float)AD_Min) / AD_Max * 10.0f;
             }
 
             txt = "最新采集瞬时值:" + Environment.NewLine;
@@ -349,12 +349,12 @@ namespace WelvoLin {
             txt = "最新采集平均值:" + Environment.NewLine;
             for (i = 0; i < ADCard.NumChn; i++) {
                 txt += "Ch" + i.ToString().PadLeft(2) + " = " + Convert.ToString(ad[i], 16).PadLeft(4, '0')
-                    + "  V:" + ((float)(ad[i] - AD_Min) / AD_Max * (float)10.0).ToString("0.000") + Environment.NewLine;
+                    + "  V:" + ((float)(ad[i] - AD_Min) / AD_Max * 10.0f).ToString("0.000") + Environment.NewLine;
             }
 
             txtADResult.Text = txt;
             if (CurChn < ADCard.NumChn) lblCurChnADVal.Text = "Chn" + CurChn.ToString() +
-                "最新平均值 = " + ((float)(ad[CurChn] - AD_Min) / AD_Max * (float)10.0).ToString("0.000") + "V";
+                "最新平均值 = " + ((float)(ad[CurChn] - AD_Min) / AD_Max * 10.0f).ToString("0.000") + "V";
         }
 
         private void chnNum_ValueChanged(object sender, EventArgs e) {
