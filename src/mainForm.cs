@@ -29,8 +29,8 @@ namespace WelvoLin {
         private int ReSampNum;      //低速采集时的重采样倍数
         private int ReSampIndex;    //低速采集时的重采样计数器
 
-        private float[,] AD_Arr = new float[65, 32000];
-        private float[,] V_Arr = new float[65, 32000];
+        private float[,] AD_Arr = new float[65, RecordMax];
+        private float[,] V_Arr = new float[65, RecordMax];
         private ushort[,] Record_Chn;
 
         private int Record_Ptr;
