@@ -12,18 +12,18 @@ using WelvoLin;
 using Xunit;
 
 // One class: its tests run one at a time, as there is one card.
-public class MainFormJobsTests {
+public class MainFormTests {
     // A saved row of the ring's fill: the zero-volt code in all four channels.
     private static readonly string[] ZeroVoltRow = { "32768", "32768", "32768", "32768" };
 
     // Each test gets its own UI thread and a shown mainForm (its Load handler runs).
-    private static void Run(Action<mainForm> job) {
+    private static void Run(Action<mainForm> test) {
         Exception error = null;
         var thread = new Thread(() => {
             var form = new mainForm();
             try {
                 form.Show();
-                job(form);
+                test(form);
             } catch (Exception e) {
                 error = e;
             } finally {
